@@ -10,7 +10,7 @@ namespace UpdatePrograms
 {
     public partial class frm_Main : Form
     {
-        private string Static_IP = "203.0.113.10";
+        private string Static_IP = Properties.Settings.Default.Static_IP;
 
         private string ProName = "Smart Sender Pro.exe";
         private string FileName = "Smart Sender Pro.exe.config";

@@ -11,5 +11,14 @@ namespace UpdatePrograms.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("203.0.113.10")]
+        public string Static_IP {
+            get {
+                return ((string)(this["Static_IP"]));
+            }
+        }
     }
 }
