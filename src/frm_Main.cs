@@ -119,19 +119,20 @@ namespace UpdatePrograms
                 WebClient wc = new WebClient();
                 Thread.Sleep(5);
 
+                string NewFileName = _FileName + ".new";
                 if (_FileName != "")
-                    File.Delete(_FileName);
+                    File.Delete(NewFileName);
 
                 try
                 {
-                    wc.DownloadFile(_FileURL, _FileName);
+                    wc.DownloadFile(_FileURL, NewFileName);
 
                     if (_HideFile)
-                        File.SetAttributes(_FileName, FileAttributes.Hidden);
+                        File.SetAttributes(NewFileName, FileAttributes.Hidden);
 
                     Result = true;
                 }
-                catch
+                catch (Exception ex)
                 {
                     try
                     {
@@ -140,26 +141,36 @@ namespace UpdatePrograms
                         if (file != null && file != "")
                         {
                             string Real_Static_IP = file.Replace("\n", "").Trim();
-                            wc.DownloadFile(_FileURL.Replace(Static_IP, Real_Static_IP), _FileName);
+                            wc.DownloadFile(_FileURL.Replace(Static_IP, Real_Static_IP), NewFileName);
 
                             if (_HideFile)
-                                File.SetAttributes(_FileName, FileAttributes.Hidden);
+                                File.SetAttributes(NewFileName, FileAttributes.Hidden);
 
                             Result = true;
                         }
+                        else
+                            throw ex;
                     }
                     catch
                     {
                         if (_SpareFileURL != "")
                         {
-                            wc.DownloadFile(_SpareFileURL, _FileName);
+                            wc.DownloadFile(_SpareFileURL, NewFileName);
 
                             if (_HideFile)
-                                File.SetAttributes(_FileName, FileAttributes.Hidden);
+                                File.SetAttributes(NewFileName, FileAttributes.Hidden);
 
                             Result = true;
                         }
+                        else
+                            throw ex;
                     }
+                }
+
+                if (Result)
+                {
+                    File.Delete(_FileName);
+                    File.Move(NewFileName, _FileName);
                 }
 
                 pbLoading.Invoke(new Action(() => pbLoading.Visible = false));

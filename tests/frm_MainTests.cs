@@ -141,13 +141,17 @@ namespace UpdatePrograms.Tests
             Assert.IsTrue(File.Exists("Smart Sender Pro.exe"));
         }
 
-        [Test]
-        public void Update_WithoutServer_ShowsConnectionMessageAndEnablesButtons()
+        // Missing files has no spare URL; either job keeps the files it had.
+        [TestCase("btn_Update")]
+        [TestCase("btn_OtherFiles")]
+        public void WithoutServer_ShowsConnectionMessageAndEnablesButtons(string button)
         {
+            File.WriteAllText("Smart Sender Pro.exe.config", "old");
             Open(ClosedPort);
-            Click("btn_Update");
+            Click(button);
             StringAssert.StartsWith("يرجي التحقق من اتصال جهاز الكمبيوتر بالانترنت", Answer("OK"));
-            Assert.IsTrue(form.Controls["btn_Update"].Enabled);
+            Assert.IsTrue(form.Controls[button].Enabled);
+            Assert.AreEqual("old", File.ReadAllText("Smart Sender Pro.exe.config"));
             Thread.Sleep(1000);
             Application.DoEvents();
             Assert.IsNull(MessageBox());
