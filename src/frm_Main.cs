@@ -167,11 +167,8 @@ namespace UpdatePrograms
                     }
                 }
 
-                if (Result)
-                {
-                    File.Delete(_FileName);
-                    File.Move(NewFileName, _FileName);
-                }
+                File.Delete(_FileName);
+                File.Move(NewFileName, _FileName);
 
                 pbLoading.Invoke(new Action(() => pbLoading.Visible = false));
             }
